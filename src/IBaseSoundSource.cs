@@ -24,14 +24,14 @@ namespace EASE.DLLInterfaces.SoundSource
         /// </summary>
         private int encoding;
 
-        public GLLConfigurationChangedEventArgs(ChangedStatus status, bool fromHandle, int handleNum, byte[] c, int encoding)
+        public GLLConfigurationChangedEventArgs(ChangedStatus status, bool fromHandle, int handleNum, byte[] configuration, int encoding)
         {
             this.status = status;
             this.fromHandle = fromHandle;
             this.handleNum = handleNum;
             // The array is stored and returned as the same reference, so a handler that alters it
             // alters the configuration every other handler and the sender see.
-            configuration = c;
+            this.configuration = configuration;
             this.encoding = encoding;
         }
 
